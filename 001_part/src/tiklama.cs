@@ -53,8 +53,8 @@ public	GUITexture  indir;
 			{
 				continue;
 			}
-		 // Any touch on kapat loads the scene named "anasayafaa".
-		 if(kapat.guiTexture.HitTest(t.position)) Application.LoadLevel ("anasayafaa");
+		 // Any touch on kapat loads the home page scene "anasayfa".
+		 if(kapat.guiTexture.HitTest(t.position)) Application.LoadLevel ("anasayfa");
 	}
 	}
 }
