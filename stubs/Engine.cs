@@ -41,7 +41,7 @@ namespace UnityEngine
 		// Back to a fresh start: no scene, no prefs, no input, time 0.
 		public static void Reset()
 		{
-			objects.Clear(); invokes.Clear(); coroutines.Clear(); prefs.Clear();
+			objects.Clear(); invokes.Clear(); coroutines.Clear(); drawn.Clear(); prefs.Clear();
 			keysHeld.Clear(); keysDown.Clear(); axes.Clear(); touches.Clear();
 			pendingLevel = null; mouseHeld = false; click = null; frame = 0;
 			Screen.width = 800; Screen.height = 480;
