@@ -27,6 +27,8 @@ namespace GoogleMobileAds.Api
 
 		public bool IsLoaded() { return loaded; }
 
+		public void Destroy() { loaded = false; }
+
 		public void Show() { Console.WriteLine("Interstitial shown: " + adUnitId); }
 	}
 }

@@ -266,6 +266,9 @@ namespace UnityEngine
 	{
 		public static float Clamp(float value, float min, float max) { return Math.Clamp(value, min, max); }
 
+		public static float Min(float a, float b) { return Math.Min(a, b); }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
+
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Math.Clamp(t, 0, 1); }
 
 		// Lerp along the shorter way around the circle.
@@ -320,6 +323,7 @@ namespace UnityEngine
 	{
 		public static void SetString(string key, string value) { Engine.prefs[key] = value; }
 		public static void SetInt(string key, int value) { Engine.prefs[key] = value; }
+		public static string GetString(string key) { return Engine.prefs.TryGetValue(key, out var value) && value is string s ? s : ""; }
 		public static int GetInt(string key, int defaultValue) { return Engine.prefs.TryGetValue(key, out var value) && value is int i ? i : defaultValue; }
 	}
 

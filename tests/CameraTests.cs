@@ -90,6 +90,27 @@ public class CameraTests : SceneTest
 		Assert.True(look.transform.position.z > 100);
 	}
 
+	[Fact]
+	public void SingleAxisMouseLookTurnsAfterItsSpeedFellToZero()
+	{
+		Engine.Load("FreeCamera");
+		var look = Find<MouseLookPlus>("MouseLookCamera");
+		var lookX = Find<MouseLookPlusx>("MouseLookCameraX");
+		look.Axis = Axes.MouseX;
+		lookX.Axis = Axes.MouseY;
+		Engine.axes["Horizontal"] = Engine.axes["Vertical"] = 1;
+		Engine.mouseHeld = true;
+		Engine.Run(1);
+		Engine.axes["Horizontal"] = Engine.axes["Vertical"] = 0;
+		Engine.mouseHeld = false;
+		Engine.Run(0.5f);
+		Engine.axes["Mouse X"] = Engine.axes["Mouse Y"] = 1;
+		Engine.mouseHeld = true;
+		Engine.Step();
+		Assert.Equal(11, look.rotationX);
+		Assert.Equal(11, lookX.rotationY);
+	}
+
 	[Theory]
 	[InlineData(50, 100)]
 	[InlineData(3000, 2000)]

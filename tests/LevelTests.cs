@@ -75,6 +75,17 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
+	public void ReplayWithFewerStarsKeepsTheBestSaved()
+	{
+		Level("Level_4").Win();
+		var manager = Level("Level_4");
+		manager.time = 9;
+		manager.Win();
+		Assert.Equal("Could be better...", manager.resultLabel.text);
+		Assert.Equal("3", Engine.prefs["level4star"]);
+	}
+
+	[Fact]
 	public void WinningTheLastLevelHidesTheNextLevelButton()
 	{
 		var manager = Level("Level_30");

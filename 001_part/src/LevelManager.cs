@@ -39,6 +39,8 @@ public class LevelManager : MonoBehaviour {
 		var currentLevel = int.Parse(LevelId(Application.loadedLevelName));
 		nextLevel = currentLevel + 1;
 		gameEnded = true;
+		// A replay that earns fewer stars keeps the best result saved for this level.
+		var savedStars = PlayerPrefs.GetString("level" + currentLevel + "star");
 		// Stars are chosen by seconds left on the clock, checked from the highest threshold down,
 		// so timeFor3Stars is expected to be at least timeFor2Stars. With 30 seconds, a 3-star
 		// mark of 20 and a 2-star mark of 10, finishing at 15 gives two stars.
@@ -46,8 +48,7 @@ public class LevelManager : MonoBehaviour {
 			     // Level ids start at 1, so level 0 writes key "level1star"; ids above 30 match no
 			     // branch and no stars are stored.
 			     int level = currentLevel-1;
-		         // The saved value overwrites any earlier score for this level, even a higher one,
-		         // because the old value is never read.
+		         // Three stars is the best result, so it replaces any earlier score for this level.
 		         if (level == 0 ) {PlayerPrefs.SetString("level1star", "3");}
 		         else if (level == 1 ){PlayerPrefs.SetString("level2star", "3");}
 		         else if (level == 2 ){PlayerPrefs.SetString("level3star", "3");}
@@ -81,7 +82,8 @@ public class LevelManager : MonoBehaviour {
 			starsResult.texture = Resources.Load("Stars_3") as Texture;
 			resultLabel.text = "Excellent!";
 		} else if (time >= timeFor2Stars){
-			     int level = currentLevel-1;
+			     // Level -1 matches no branch, so a better saved score stays.
+			     int level = savedStars == "3" ? -1 : currentLevel-1;
 		         if (level == 0 ){PlayerPrefs.SetString("level1star", "2");}
 		         else if (level == 1 ){PlayerPrefs.SetString("level2star", "2");}
 		         else if (level == 2 ){PlayerPrefs.SetString("level3star", "2");}
@@ -115,7 +117,7 @@ public class LevelManager : MonoBehaviour {
 			starsResult.texture = Resources.Load("Stars_2") as Texture;
 			resultLabel.text = "Good job!";
 		}else {
-			     int level = currentLevel-1;
+			     int level = savedStars == "3" || savedStars == "2" ? -1 : currentLevel-1;
 		         if (level == 0 ){PlayerPrefs.SetString("level1star", "1");}
 		         else if (level == 1 ){PlayerPrefs.SetString("level2star", "1");}
 		         else if (level == 2 ){PlayerPrefs.SetString("level3star", "1");}

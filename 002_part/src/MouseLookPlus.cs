@@ -28,23 +28,23 @@ public class MouseLookPlus : MonoBehaviour
 	{
 				
 		// While the button is held, keys move and the mouse turns the view. On release, each speed
-		// steps toward zero by twice its step every frame.
+		// steps toward zero by twice its step every frame, stopping at zero.
 		if (Input.GetMouseButton(0)){
 			wasClicked=true;
 		}
 		else{
 			wasClicked=false;
 			if (SpeedX<0){
-				SpeedX+=StepX*2;
+				SpeedX=Mathf.Min(SpeedX+StepX*2,0);
 			}
 			if (SpeedX>0){
-				SpeedX-=StepX*2;
+				SpeedX=Mathf.Max(SpeedX-StepX*2,0);
 			}
 			if (SpeedY<0){
-				SpeedY+=StepY*2;
+				SpeedY=Mathf.Min(SpeedY+StepY*2,0);
 			}
 			if (SpeedY>0){
-				SpeedY-=StepY*2;
+				SpeedY=Mathf.Max(SpeedY-StepY*2,0);
 			}
 		}
 		
@@ -80,7 +80,7 @@ public class MouseLookPlus : MonoBehaviour
 			}
 			
 			else if (Axis ==Axes.MouseX){
-				rotationX += Input.GetAxis("Mouse X") * sensitivityX/SpeedX;
+				rotationX += Input.GetAxis("Mouse X") * sensitivityX/(SpeedX!=0 ? SpeedX : StepX);
 				Adjust360andClamp();
 				KeyLookAround();
 				KeyLookUp();
@@ -89,7 +89,7 @@ public class MouseLookPlus : MonoBehaviour
 		
 			
 			else{
-				rotationY += Input.GetAxis("Mouse Y") * sensitivityY/SpeedY;
+				rotationY += Input.GetAxis("Mouse Y") * sensitivityY/(SpeedY!=0 ? SpeedY : StepY);
 				Adjust360andClamp();
 				KeyLookAround();
 				KeyLookUp();

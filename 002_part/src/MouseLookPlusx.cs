@@ -69,20 +69,20 @@ public class MouseLookPlusx : MonoBehaviour
             wasClicked = false;
             if (SpeedX < 0)
             {
-                SpeedX += StepX * 2;
+                SpeedX = Mathf.Min(SpeedX + StepX * 2, 0);
             }
             if (SpeedX > 0)
             {
-                SpeedX -= StepX * 2;
+                SpeedX = Mathf.Max(SpeedX - StepX * 2, 0);
             }
 
             if (SpeedY < 0)
             {
-                SpeedY += StepY * 2;
+                SpeedY = Mathf.Min(SpeedY + StepY * 2, 0);
             }
             if (SpeedY > 0)
             {
-                SpeedY -= StepY * 2;
+                SpeedY = Mathf.Max(SpeedY - StepY * 2, 0);
             }
         }
         if(wasClicked) //is User allowed to move camera?
@@ -117,7 +117,7 @@ public class MouseLookPlusx : MonoBehaviour
             }
 			else if (Axis == Axes.MouseX)
 			{
-                 rotationX += Input.GetAxis("Mouse X") * sensitivityX / SpeedX;
+                 rotationX += Input.GetAxis("Mouse X") * sensitivityX / (SpeedX != 0 ? SpeedX : StepX);
 
                 Adjust360andClamp();
 
@@ -126,7 +126,7 @@ public class MouseLookPlusx : MonoBehaviour
 			}
 			else
 			{
-                rotationY += Input.GetAxis("Mouse Y") * sensitivityY / SpeedY;
+                rotationY += Input.GetAxis("Mouse Y") * sensitivityY / (SpeedY != 0 ? SpeedY : StepY);
                 
 
                 Adjust360andClamp();

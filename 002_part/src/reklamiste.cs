@@ -20,6 +20,9 @@ public class reklamiste : MonoBehaviour {
         if (carp == 1 || carp == 3 || carp == 6 || carp == 9)
         {
 
+            // The ad of an earlier load is released before a new one takes its place.
+            if (reklamObjesi != null)
+                reklamObjesi.Destroy();
             reklamObjesi = new GoogleMobileAds.Api.InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
             GoogleMobileAds.Api.AdRequest istek = new GoogleMobileAds.Api.AdRequest.Builder().Build();
             reklamObjesi.LoadAd(istek);
