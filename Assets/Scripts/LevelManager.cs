@@ -294,17 +294,13 @@ public class LevelManager : MonoBehaviour {
 
    public virtual void  OnGUI (){
  
- bool devam;
-  devam = true;
-
  int howBigMyFont = 20;
  // Font size scales with screen width against an 800-pixel reference, so a 1600-pixel-wide screen
  // gives size 40.
- int myFontSize = (int)(howBigMyFont * ((float)Screen.width / (float)800));
+ int myFontSize = (int)(howBigMyFont * ((float)Screen.width / 800));
  GUI.skin.button.fontSize = myFontSize;
  GUI.skin.box.fontSize = myFontSize;
-   // devam is always true, so this is the same as testing karar alone.
-   if (karar == devam) 
+   if (karar) 
 		{
 GUI.color = Color.white;
 			// The same box is drawn several times at one spot, stacking the semi-transparent IMGUI
@@ -376,8 +372,7 @@ GUI.color = Color.white;
 	
 	// Utility function to get the level id from level name
 	public virtual string  LevelId ( string name  ){
-		// "_"[0] is the char '_', the separator.
-		var levelToken = name.Split("_"[0]);
+		var levelToken = name.Split('_');
 
 		// Returns only the text after the first underscore and before any second one.
 		return levelToken[1];
