@@ -115,17 +115,15 @@ public class MouseLookPlus : MonoBehaviour
 			
 			// Height is kept between 100 and 2000, but only while the button is held.
 			if (transform.localPosition .y>2000){
-				int z=2000;
 				Vector3 temp=transform.localPosition;
-				temp.y=z;
+				temp.y=2000;
 				transform.localPosition = temp;
 				
 			}
 				
 			if (transform.localPosition .y<100){
-				int z=100;
 				Vector3 temp=transform.localPosition;
-				temp.y=z;
+				temp.y=100;
 				transform.localPosition = temp;
 				
 			}

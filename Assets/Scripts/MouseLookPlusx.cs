@@ -92,7 +92,7 @@ public class MouseLookPlusx : MonoBehaviour
                 float verticalMovement = Input.GetAxis("Vertical");
                 // Movement follows cameraReference's local rotation, so forward is where that
                 // camera faces. Each frame the key is held adds StepY, so the flight speeds up.
-                transform.localPosition = transform.localPosition + (cameraReference.transform.localRotation * new Vector3(0, 0, verticalMovement) * SpeedY);
+                transform.localPosition += cameraReference.transform.localRotation * new Vector3(0, 0, verticalMovement) * SpeedY;
                 SpeedY += StepY;
             }
 
@@ -100,7 +100,7 @@ public class MouseLookPlusx : MonoBehaviour
             {
 
                 float horizontalMovement = Input.GetAxis("Horizontal");
-                transform.localPosition = transform.localPosition + (cameraReference.transform.localRotation * new Vector3(horizontalMovement, 0, 0) * SpeedX);
+                transform.localPosition += cameraReference.transform.localRotation * new Vector3(horizontalMovement, 0, 0) * SpeedX;
                 SpeedX += StepX;
             }
 			if (Axis == Axes.MouseXandY)
@@ -156,9 +156,9 @@ public class MouseLookPlusx : MonoBehaviour
         }
         if (transform.localPosition.y < 100f)
         {
-            Vector3 localPosition2 = transform.localPosition;
-            localPosition2.y = 100f;
-            transform.localPosition = localPosition2;
+            Vector3 localPosition = transform.localPosition;
+            localPosition.y = 100f;
+            transform.localPosition = localPosition;
         }
     }
 
