@@ -37,8 +37,8 @@ public class SmoothFollow : MonoBehaviour
 		float currentRotationAngle;
 		float currentHeight;
 
-        var quaternion = Quaternion.LookRotation(target.transform.forward);
-        var vector = quaternion.eulerAngles;
+        var targetRotation = Quaternion.LookRotation(target.transform.forward);
+        var vector = targetRotation.eulerAngles;
         wantedRotationAngle = vector.y;
         // Horizontal input swings the wanted heading by turnFromInput degrees per unit of axis.
         wantedRotationAngle += Input.GetAxis("Horizontal") * turnFromInput;
@@ -66,10 +66,9 @@ public class SmoothFollow : MonoBehaviour
 		transform.position -= currentRotation * Vector3.forward * distance;
 		
 		
-		Vector3 vector2;
-		vector2 = transform.position;
-		vector2.y = currentHeight;
-		transform.position = vector2;
+		Vector3 cameraPosition = transform.position;
+		cameraPosition.y = currentHeight;
+		transform.position = cameraPosition;
 
         transform.LookAt(vector);
 	}

@@ -122,9 +122,9 @@ public class VehicleSelect : MonoBehaviour
                     {
                         if (otherCar.transform.position.x != Camera.main.transform.position.x + (30 * (i + 1)))
                         {
-                            float time = Mathf.Lerp(otherCar.transform.position.x, (float)Camera.main.transform.position.x + (30 * (i + 1)), 0.5f * Time.deltaTime);
+                            float xPos = Mathf.Lerp(otherCar.transform.position.x, Camera.main.transform.position.x + (30 * (i + 1)), 0.5f * Time.deltaTime);
                             Vector3 otherCarVect = otherCar.transform.position;
-                            otherCarVect.x = time;
+                            otherCarVect.x = xPos;
                             otherCar.transform.position = otherCarVect;
                         }
                     }
@@ -132,9 +132,9 @@ public class VehicleSelect : MonoBehaviour
                     {
                         if (otherCar.transform.position.x != Camera.main.transform.position.x - (30 * (i + 1)))
                         {
-                            float num2 = Mathf.Lerp(otherCar.transform.position.x, Camera.main.transform.position.x - (30 * (i + 1)), 0.5f * Time.deltaTime);
+                            float xPos = Mathf.Lerp(otherCar.transform.position.x, Camera.main.transform.position.x - (30 * (i + 1)), 0.5f * Time.deltaTime);
                             Vector3 otherCarVect = otherCar.transform.position;
-                            otherCarVect.x = num2;
+                            otherCarVect.x = xPos;
                             otherCar.transform.position = otherCarVect;
                         }
                     }
