@@ -9,8 +9,8 @@ public	GameObject kucuk;
 	{
 	// Screen.height is in pixels, so a display taller than 350 pixels gets the large layout;
 	// exactly 350 or less gets the small one.
-	float genislik = Screen.height;
-	if(genislik>350)
+	float yukseklik = Screen.height;
+	if(yukseklik>350)
 	{
 		// Exactly one of the two layouts is left active after Start.
 		buyuk.active=true;
